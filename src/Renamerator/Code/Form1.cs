@@ -42,7 +42,7 @@ namespace Renamerator
             dataGridViewPreview.Columns[0].Name = "filename";
             dataGridViewPreview.RowHeadersVisible = false;
 
-            _watchedDirectory = Directory.GetCurrentDirectory()+"\\";
+            _watchedDirectory = Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar;
 
             XmlDocument exifXmlDoc = new XmlDocument();
             exifXmlDoc.Load(Assembly.GetCallingAssembly().GetManifestResourceStream("Renamerator.exifProperties.xml"));
@@ -102,11 +102,11 @@ namespace Renamerator
                 _watchedDirectory = args[1];
             else
                 _watchedDirectory = _reg.GetValueAsString("CurrentDirectory", Directory.GetCurrentDirectory());
-            if (!_watchedDirectory.EndsWith("\\"))
-                _watchedDirectory += "\\";
+            if (!_watchedDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                _watchedDirectory += Path.DirectorySeparatorChar;
 
             if (!Directory.Exists(_watchedDirectory))
-                _watchedDirectory=Directory.GetCurrentDirectory() +"\\";
+                _watchedDirectory=Directory.GetCurrentDirectory() +Path.DirectorySeparatorChar;
 
             // bring in the saved macros
             string expString = _reg.GetValueAsString("SavedExpressions");
@@ -125,7 +125,7 @@ namespace Renamerator
             folderBrowserDialog1.SelectedPath=_watchedDirectory;
             if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                _watchedDirectory = folderBrowserDialog1.SelectedPath+"\\";
+                _watchedDirectory = folderBrowserDialog1.SelectedPath+Path.DirectorySeparatorChar;
                 LoadDirectory();
             }
         }
@@ -136,6 +136,7 @@ namespace Renamerator
             dataGridViewSource.Rows.Clear();
             dataGridViewPreview.Rows.Clear();
             LoadDirectory(_watchedDirectory);
+            dataGridViewSource.Sort(dataGridViewSource.Columns[0], ListSortDirection.Ascending);
             dataGridViewSource.SelectAll();
             dataGridViewPreview.ClearSelection();            
             toolStripStatusLabel1.Text = _watchedDirectory;
@@ -171,9 +172,9 @@ namespace Renamerator
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
             if (Directory.Exists(files[0]))
-                _watchedDirectory = files[0] + "\\";
+                _watchedDirectory = files[0] + Path.DirectorySeparatorChar;
             else if (File.Exists(files[0]))
-                _watchedDirectory = new FileInfo(files[0]).DirectoryName + "\\";
+                _watchedDirectory = new FileInfo(files[0]).DirectoryName + Path.DirectorySeparatorChar;
             LoadDirectory();
 
         }
@@ -269,6 +270,7 @@ namespace Renamerator
             buttonCancel.Enabled = true;
 
             // set up the ordinal
+            dataGridViewSource_Click(null, null);
             SetOrdinalStartPosition();
 
             toolStripProgressBar1.Maximum = dataGridViewSource.SelectedRows.Count;
@@ -291,7 +293,7 @@ namespace Renamerator
                     // determine source full path and filename
                     string sourcePath = _watchedDirectory+ dgr.Cells[0].Value.ToString();
                     string sourceFilename = Path.GetFileName(sourcePath);
-                    string sourceDirectory = Path.GetDirectoryName(sourcePath) + "\\";
+                    string sourceDirectory = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar;
 
                     if (dgr.Selected)
                     {

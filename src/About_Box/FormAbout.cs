@@ -1,0 +1,23 @@
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace About_Box
+{
+    public partial class FormAbout : Form
+    {
+        public FormAbout()
+        {
+            InitializeComponent();
+
+            // name and version of the running program
+            AssemblyName program = Assembly.GetExecutingAssembly().GetName();
+            labelProduct.Text = program.Name;
+            labelVersion.Text = "Version " + program.Version;
+        }
+
+        private void buttonOK_Click(object sender, System.EventArgs e)
+        {
+            Close();
+        }
+    }
+}
