@@ -29,8 +29,9 @@ namespace HundredMilesSoftware.UltraID3Lib
             {
                 for (long position = reader.BaseStream.Position; position + 4 <= end; ++position)
                 {
-                    reader.BaseStream.Position = position;
-                    if (reader.ReadByte() == 0xFF && (reader.ReadByte() & 0xE0) == 0xE0 && AudioHeader.Find(out _header, file, position, 1))
+                    if (reader.ReadByte() != 0xFF)
+                        continue;
+                    if (AudioHeader.Find(out _header, file, position, 1))
                     {
                         FirstAudioFrameIndex = position;
                         _audioDataLength = GetAudioDataLength(reader.BaseStream.Length, position, id3v1EndingIndex);
@@ -39,6 +40,7 @@ namespace HundredMilesSoftware.UltraID3Lib
                             VBRInfo.Duration = _header.Duration;
                         return;
                     }
+                    reader.BaseStream.Position = position + 1;
                 }
             }
             Exception = new ID3MetaDataException("No MPEG audio frame found.", ID3ExceptionLevels.Error);
@@ -186,7 +188,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// <summary>
         ///     the duration given by the header's frame count; null without such a header.
         /// </summary>
-        public TimeSpan? Duration { get; set; }
+        public TimeSpan? Duration { get; internal set; }
     }
 
     /// <summary>
