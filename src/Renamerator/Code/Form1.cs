@@ -268,9 +268,9 @@ namespace Renamerator
             _cancelRequest = false;
             textRegexPattern.Enabled=textRegexReplace.Enabled = false;
             buttonCancel.Enabled = true;
+            dataGridViewSource_Click(null, null);
 
             // set up the ordinal
-            dataGridViewSource_Click(null, null);
             SetOrdinalStartPosition();
 
             toolStripProgressBar1.Maximum = dataGridViewSource.SelectedRows.Count;
