@@ -63,6 +63,11 @@ internal sealed class Driver : IDisposable
         return item;
     }
 
+    public string[] FilesOnDisk
+    {
+        get { return Directory.GetFiles(Folder).Select(Path.GetFileName).OrderBy(o => o).ToArray(); }
+    }
+
     public string[] SourceNames
     {
         get { return Names(Source); }

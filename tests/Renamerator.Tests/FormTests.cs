@@ -77,7 +77,7 @@ public class FormTests
 
             driver.Pattern.Text = "(";
             Assert.Equal(new[] { "Invalid RegEx Pattern" }, Driver.Answering(driver.Menu("Rename", "Execute Rename").PerformClick));
-            Assert.Equal(new[] { "a.txt", "b.txt" }, Directory.GetFiles(driver.Folder).Select(Path.GetFileName).OrderBy(o => o));
+            Assert.Equal(new[] { "a.txt", "b.txt" }, driver.FilesOnDisk);
         }
     }
 
@@ -89,7 +89,7 @@ public class FormTests
             driver.Pattern.Text = "^(.)";
             driver.Replacement.Text = "<ord>_$1";
             driver.Menu("Rename", "Execute Rename").PerformClick();
-            Assert.Equal(new[] { "1_a.txt", "2_b.txt", "3_c.txt" }, Directory.GetFiles(driver.Folder).Select(Path.GetFileName).OrderBy(o => o));
+            Assert.Equal(new[] { "1_a.txt", "2_b.txt", "3_c.txt" }, driver.FilesOnDisk);
             Assert.Equal(new[] { "1_a.txt", "2_b.txt", "3_c.txt" }, driver.SourceNames);
         }
     }
@@ -102,10 +102,10 @@ public class FormTests
             driver.Pattern.Text = "^a";
             driver.Replacement.Text = "b";
             Assert.Equal(new[] { "Duplicate Filenames" }, Driver.Answering(driver.Menu("Rename", "Execute Rename").PerformClick, Driver.Click("Cancel")));
-            Assert.Equal(new[] { "a.txt", "b.txt", "keep.log" }, Directory.GetFiles(driver.Folder).Select(Path.GetFileName).OrderBy(o => o));
+            Assert.Equal(new[] { "a.txt", "b.txt", "keep.log" }, driver.FilesOnDisk);
 
             Assert.Equal(new[] { "Duplicate Filenames", "Warning: Duplicate File Names" }, Driver.Answering(driver.Menu("Rename", "Execute Rename").PerformClick, Driver.Click("OK")));
-            Assert.Equal(new[] { "b 1.txt", "b.txt", "keep.log" }, Directory.GetFiles(driver.Folder).Select(Path.GetFileName).OrderBy(o => o));
+            Assert.Equal(new[] { "b 1.txt", "b.txt", "keep.log" }, driver.FilesOnDisk);
         }
     }
 
