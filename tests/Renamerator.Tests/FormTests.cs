@@ -65,6 +65,13 @@ public class FormTests
             Assert.Equal("new_2_b.txt", preview["b.txt"]);
             Assert.Equal("new_3_c.txt", preview["c.txt"]);
         }
+        // ten files: the ordinal takes two digits
+        using (Driver driver = new Driver(Samples.NewFolder("a.txt", "b.txt", "c.txt", "d.txt", "e.txt", "f.txt", "g.txt", "h.txt", "i.txt", "j.txt")))
+        {
+            var preview = driver.Preview("^", "n<ord>_");
+            Assert.Equal("n01_a.txt", preview["a.txt"]);
+            Assert.Equal("n10_j.txt", preview["j.txt"]);
+        }
     }
 
     [Fact]

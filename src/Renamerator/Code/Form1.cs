@@ -402,7 +402,7 @@ namespace Renamerator
         protected void SetOrdinalStartPosition()
         {
             _ordinal = 10;
-            while (_ordinal < dataGridViewSource.SelectedRows.Count)
+            while (_ordinal <= dataGridViewSource.SelectedRows.Count)
             {
                 _ordinal *= 10;
             }
