@@ -113,6 +113,7 @@ public class FormTests
 
             Assert.Equal(new[] { "Duplicate Filenames", "Warning: Duplicate File Names" }, Driver.Answering(driver.Menu("Rename", "Execute Rename").PerformClick, Driver.Click("OK")));
             Assert.Equal(new[] { "b 1.txt", "b.txt", "keep.log" }, driver.FilesOnDisk);
+            Assert.Equal(driver.FilesOnDisk, driver.SourceNames);
         }
     }
 

@@ -339,7 +339,7 @@ namespace Renamerator
                                     MessageBox.Show(ex.ToString(), "Error - renameration canceled");
                                     break;
                                 }
-                                dataGridViewSource.Rows[i].Cells[0].Value = sourceDirectory.Substring(_watchedDirectory.Length) + replace; // know to be selected in this context
+                                dataGridViewSource.Rows[i].Cells[0].Value = destPath.Substring(_watchedDirectory.Length); // know to be selected in this context
                             }
                         }
                         else
