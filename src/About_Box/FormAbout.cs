@@ -9,8 +9,8 @@ namespace About_Box
         {
             InitializeComponent();
 
-            // name and version of the running program
-            AssemblyName program = Assembly.GetExecutingAssembly().GetName();
+            // name and version of the running program (of this assembly where a host starts none)
+            AssemblyName program = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName();
             labelProduct.Text = program.Name;
             labelVersion.Text = "Version " + program.Version;
         }
