@@ -54,9 +54,9 @@ namespace Renamerator
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.examplesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.prependStringToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.prependJPEGDatetimeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.appendStringBeforeExtensionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addRenameratorToWindowsContextMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -296,9 +296,9 @@ namespace Renamerator
             // 
             this.examplesToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.prependStringToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.prependJPEGDatetimeToolStripMenuItem,
             this.appendStringBeforeExtensionToolStripMenuItem,
-            this.toolStripMenuItem2});
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem});
             this.examplesToolStripMenuItem.Name = "examplesToolStripMenuItem";
             this.examplesToolStripMenuItem.Size = new System.Drawing.Size(311, 22);
             this.examplesToolStripMenuItem.Text = "&Examples";
@@ -312,14 +312,14 @@ namespace Renamerator
             this.prependStringToolStripMenuItem.ToolTipText = "Prepend a string to the beginning of the filename.";
             this.prependStringToolStripMenuItem.Click += new System.EventHandler(this.exampleToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // prependJPEGDatetimeToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(277, 22);
-            this.toolStripMenuItem1.Tag = "^~<exif:datetime>_";
-            this.toolStripMenuItem1.Text = "Prepend JPEG Datetime";
-            this.toolStripMenuItem1.ToolTipText = "Prepend the date and time of a JPEG file to the beginning of the filename.";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.exampleToolStripMenuItem_Click);
+            this.prependJPEGDatetimeToolStripMenuItem.Name = "prependJPEGDatetimeToolStripMenuItem";
+            this.prependJPEGDatetimeToolStripMenuItem.Size = new System.Drawing.Size(277, 22);
+            this.prependJPEGDatetimeToolStripMenuItem.Tag = "^~<exif:datetime>_";
+            this.prependJPEGDatetimeToolStripMenuItem.Text = "Prepend JPEG Datetime";
+            this.prependJPEGDatetimeToolStripMenuItem.ToolTipText = "Prepend the date and time of a JPEG file to the beginning of the filename.";
+            this.prependJPEGDatetimeToolStripMenuItem.Click += new System.EventHandler(this.exampleToolStripMenuItem_Click);
             // 
             // appendStringBeforeExtensionToolStripMenuItem
             // 
@@ -330,15 +330,15 @@ namespace Renamerator
             this.appendStringBeforeExtensionToolStripMenuItem.ToolTipText = "Append a string immediately before the file\'s extension.";
             this.appendStringBeforeExtensionToolStripMenuItem.Click += new System.EventHandler(this.exampleToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // copyFileExtensionWithRegExGroupsToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(277, 22);
-            this.toolStripMenuItem2.Tag = ".*\\.(.+)~${1} ${0}";
-            this.toolStripMenuItem2.Text = "Copy File Extension with RegEx Groups";
-            this.toolStripMenuItem2.ToolTipText = "Use RegEx groups and back references to copy the file extension to the beginning" +
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem.Name = "copyFileExtensionWithRegExGroupsToolStripMenuItem";
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem.Size = new System.Drawing.Size(277, 22);
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem.Tag = ".*\\.(.+)~${1} ${0}";
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem.Text = "Copy File Extension with RegEx Groups";
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem.ToolTipText = "Use RegEx groups and back references to copy the file extension to the beginning" +
                 " of the string.";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.exampleToolStripMenuItem_Click);
+            this.copyFileExtensionWithRegExGroupsToolStripMenuItem.Click += new System.EventHandler(this.exampleToolStripMenuItem_Click);
             // 
             // addRenameratorToWindowsContextMenuToolStripMenuItem
             // 
@@ -601,11 +601,11 @@ namespace Renamerator
         private System.Windows.Forms.ToolStripMenuItem examplesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem prependStringToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem appendStringBeforeExtensionToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem prependJPEGDatetimeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem includeSubdirectoriesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mP3ID3TagToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem fileExtensionToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem copyFileExtensionWithRegExGroupsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ignoreCaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem savedToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveCurrentToolStripMenuItem;
