@@ -92,8 +92,8 @@ namespace Renamerator
             Width = _reg.GetValueAsInt("Width", Width);
             Height = _reg.GetValueAsInt("Height", Height);
             splitContainer1.SplitterDistance = _reg.GetValueAsInt("Splitter", splitContainer1.SplitterDistance);
-            textRegexPattern.Text = _reg.GetValueAsString("MatchPattern").ToString();
-            textRegexReplace.Text = _reg.GetValueAsString("ReplacePattern").ToString();
+            textRegexPattern.Text = _reg.GetValueAsString("MatchPattern");
+            textRegexReplace.Text = _reg.GetValueAsString("ReplacePattern");
             ignoreCaseToolStripMenuItem.Checked = _reg.GetValueAsBool("IgnoreCase", false);
             includeSubdirectoriesToolStripMenuItem.Checked = _reg.GetValueAsBool("IncludeSubdirectories", false);
 
@@ -425,8 +425,7 @@ namespace Renamerator
             result = result.Replace("<ord>", _ordinal.ToString().Substring(1));
             ++_ordinal;
             // random values
-            RegexOptions ro = RegexOptions.IgnoreCase;          
-            foreach (Match match in Regex.Matches(result, "<rnd:(.*?)>", ro))
+            foreach (Match match in Regex.Matches(result, "<rnd:(.*?)>", RegexOptions.IgnoreCase))
             {
                 int len = Math.Min(Convert.ToInt32(match.Groups[1].Value),12);
                 result = result.Replace(match.Value, _rnd.NextDouble().ToString().Substring(2,len));
@@ -455,52 +454,52 @@ namespace Renamerator
             UltraID3 ulid3=new UltraID3();
             foreach (Match match in Regex.Matches(result, "<id3:(.*?)>", RegexOptions.IgnoreCase))
             {
-                string found2 = match.Value; // replacement
-                string fLower = match.Groups[1].Value.ToLower();
-                string result2 = ""; // result
+                string token = match.Value; // the <id3:...> token to replace
+                string tagName = match.Groups[1].Value.ToLower();
+                string tagValue = ""; // what replaces it
                 if (mp3FileExt.Contains(fileInfo.Extension.ToLower()))
                 {
                     ulid3.Read(fileInfo.FullName);
-                    switch (fLower)
+                    switch (tagName)
                     {
                         case "album":
-                            result2 = ulid3.Album;
+                            tagValue = ulid3.Album;
                             break;
                         case "artist":
-                            result2 = ulid3.Artist;
+                            tagValue = ulid3.Artist;
                             break;
                         case "comments":
-                            result2 = ulid3.Comments;
+                            tagValue = ulid3.Comments;
                             break;
                         case "duration":
-                            result2 = ulid3.Duration.TotalSeconds.ToString();
+                            tagValue = ulid3.Duration.TotalSeconds.ToString();
                             break;
                         case "filename":
-                            result2 = ulid3.FileName;
+                            tagValue = ulid3.FileName;
                             break;
                         case "genre":
-                            result2 = ulid3.Genre;
+                            tagValue = ulid3.Genre;
                             break;
                         case "size":
-                            result2 = ulid3.Size.ToString();
+                            tagValue = ulid3.Size.ToString();
                             break;
                         case "title":
-                            result2 = ulid3.Title;
+                            tagValue = ulid3.Title;
                             break;
                         case "trackcount":
-                            result2 = ulid3.TrackCount.ToString();
+                            tagValue = ulid3.TrackCount.ToString();
                             break;
                         case "tracknum":
-                            result2 = ulid3.TrackNum.ToString();
+                            tagValue = ulid3.TrackNum.ToString();
                             break;
                         case "year":
-                            result2 = ulid3.Year.ToString();
+                            tagValue = ulid3.Year.ToString();
                             break;
                         default:
                             break;
                     }
                 }
-                result = result.Replace(found2, result2);
+                result = result.Replace(token, tagValue);
             }
 
             // handle mobi tags, if needed
