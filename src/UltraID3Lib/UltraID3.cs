@@ -540,7 +540,7 @@ namespace HundredMilesSoftware.UltraID3Lib
                 if (this._idv2Tag.TrackNum != null)
                     return this._idv2Tag.TrackNum;
 
-                return (short?) this._idv1Tag.TrackNum;
+                return this._idv1Tag.TrackNum;
             }
             set
             {
